@@ -172,6 +172,7 @@ namespace GadgetIDJ
 					System.IO.Stream stream = response.GetResponseStream();
 					System.IO.StreamReader streamReader = new System.IO.StreamReader(stream);
 					string text = streamReader.ReadToEnd();
+					response.Close();
 					int index = text.IndexOf("<IMG SRC=\"");
 					// 10 is the length of <IMG SRC=", so the path starts right after the opening
 					// quote.
@@ -246,6 +247,7 @@ namespace GadgetIDJ
 					image = new System.Drawing.Bitmap(response.GetResponseStream());
 					// Saved in the working directory; quitting from the menu deletes it.
 					image.Save("actu.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
+					response.Close();
 					this._lien_actu = "actu.bmp";
 					// Each successful download switches the style to stretched.
 					this._settings_actu = 2;

@@ -15,6 +15,7 @@ namespace GadgetIDJ
 		{
 			if (disposing && (components != null))
 			{
+				NotifyIcon.Dispose();
 				components.Dispose();
 			}
 			base.Dispose(disposing);
