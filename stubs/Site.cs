@@ -67,7 +67,7 @@ namespace Stubs
 			string status = body == null ? "404 Not Found" : "200 OK";
 			body = body ?? new byte[0];
 			byte[] head = Encoding.ASCII.GetBytes("HTTP/1.1 " + status + "\r\nContent-Length: " + body.Length
-				+ "\r\nConnection: close\r\n\r\n");
+				+ "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n");
 			stream.Write(head, 0, head.Length);
 			stream.Write(body, 0, body.Length);
 		}

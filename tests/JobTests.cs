@@ -13,8 +13,14 @@ public class JobTests
 {
 	static readonly Stubs.Site site = new Stubs.Site(0);
 
+	// Now and then Mono's WinForms fails to open the display just after libgdiplus has opened and
+	// closed one of its own; a connection held open from the start avoids it.
+	[System.Runtime.InteropServices.DllImport("libX11.so.6")]
+	static extern IntPtr XOpenDisplay(IntPtr name);
+
 	static JobTests()
 	{
+		XOpenDisplay(IntPtr.Zero);
 		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", site.Port);
 	}
 
