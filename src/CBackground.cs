@@ -164,6 +164,8 @@ namespace GadgetIDJ
 			// yyMMdd gives six digits, two each for year, month and day.
 			string url = "http://antwrp.gsfc.nasa.gov/apod/ap" + date.ToString("yyMMdd") + ".html";
 			System.Net.HttpWebRequest net_img = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+			string lien = this._lien_actu;
+			string titre = this._titre_actu;
 			try
 			{
 				System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)net_img.GetResponse();
@@ -205,7 +207,10 @@ namespace GadgetIDJ
 			}
 			catch (Exception e)
 			{
-				// A network error or a marker missing from the page ends here; sauver then stops.
+				// A network error or a marker missing from the page ends here; the path and title are
+				// put back and sauver then stops.
+				this._lien_actu = lien;
+				this._titre_actu = titre;
 				return "";
 			}
 			return url;
@@ -220,6 +225,9 @@ namespace GadgetIDJ
 			while (lt != -1)
 			{
 				gt = str.IndexOf(">", lt);
+				// A "<" that no ">" follows is kept, with the rest of the text.
+				if (gt == -1)
+					break;
 				// Drops each <...> tag in turn, so "a <b>x</b>" becomes "a x".
 				str = str.Substring(0, lt) + str.Substring(gt + 1, str.Length - gt - 1);
 				lt = str.IndexOf("<");
@@ -231,6 +239,10 @@ namespace GadgetIDJ
 
 		public void sauver()
 		{
+			// Kept so that a picture that can't be had or saved leaves things as they were.
+			string lien = this._lien_actu;
+			string titre = this._titre_actu;
+			string infos = this._infos_actu;
 			string sauv = GetImage(date_actu);
 			icon.Text = "Loading...";
 			if (sauv == "")
@@ -239,22 +251,28 @@ namespace GadgetIDJ
 				(System.Net.HttpWebRequest)System.Net.WebRequest.Create(sauv);
 			try
 			{
-				System.Net.HttpWebResponse response =
-					(System.Net.HttpWebResponse)net_img.GetResponse();
+				using (System.Net.HttpWebResponse response =
+					(System.Net.HttpWebResponse)net_img.GetResponse())
 				if (response.StatusCode == System.Net.HttpStatusCode.OK)
 				{
 					System.Drawing.Bitmap image;
 					image = new System.Drawing.Bitmap(response.GetResponseStream());
 					// Saved in the working directory; quitting from the menu deletes it.
 					image.Save("actu.bmp", System.Drawing.Imaging.ImageFormat.Bmp);
-					response.Close();
-					this._lien_actu = "actu.bmp";
+					image.Dispose();
+					// The full path, since the desktop does not look in this program's directory.
+					this._lien_actu = System.IO.Path.GetFullPath("actu.bmp");
 					// Each successful download switches the style to stretched.
 					this._settings_actu = 2;
 					icon.Text = _titre_actu;
 				}
 			}
-			catch (Exception ex) {}
+			catch (Exception ex)
+			{
+				this._lien_actu = lien;
+				this._titre_actu = titre;
+				this._infos_actu = infos;
+			}
 		}
 
 

@@ -33,6 +33,12 @@ namespace GadgetIDJ
 
 		private void Quitter_Click(object sender, EventArgs e)
 		{
+			// The picture shown in the window keeps actu.bmp open until disposed.
+			if( pictureBox1.Image != null )
+			{
+				pictureBox1.Image.Dispose();
+				pictureBox1.Image = null;
+			}
 			File.Delete("actu.bmp");
 			this.Close();
 		}
@@ -85,9 +91,12 @@ namespace GadgetIDJ
 		{
 			WindowState = FormWindowState.Normal;
 			ShowInTaskbar = true;
-			// Empty while a download is under way or after it fails.
+			// Empty while a download is under way.
 			if( wallpaper.lien != "" )
 			{
+				// The previous picture keeps its file open until disposed.
+				if( pictureBox1.Image != null )
+					pictureBox1.Image.Dispose();
 				pictureBox1.Image = new Bitmap( wallpaper.lien );
 			}
 			Text = wallpaper.titre;

@@ -3,7 +3,10 @@ using System.Drawing;
 using System.Globalization;
 using System.IO;
 using System.Net;
+using System.Net.Sockets;
 using System.Reflection;
+using System.Text;
+using System.Threading;
 using System.Windows.Forms;
 using GadgetIDJ;
 using Microsoft.Win32;
@@ -12,6 +15,7 @@ using Xunit;
 public class JobTests
 {
 	static readonly Stubs.Site site = new Stubs.Site(0);
+	static readonly string Actu = Path.GetFullPath("actu.bmp");
 
 	// Now and then Mono's WinForms fails to open the display just after libgdiplus has opened and
 	// closed one of its own; a connection held open from the start avoids it.
@@ -21,7 +25,27 @@ public class JobTests
 	static JobTests()
 	{
 		XOpenDisplay(IntPtr.Zero);
-		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", site.Port);
+	}
+
+	// Plays the site for the next requests, one answer each, in place of the stand-in until the next Build.
+	static void Serve(params string[] answers)
+	{
+		TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
+		listener.Start();
+		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", ((IPEndPoint)listener.LocalEndpoint).Port);
+		new Thread(() =>
+		{
+			foreach (string answer in answers)
+				using (TcpClient client = listener.AcceptTcpClient())
+				{
+					StreamReader reader = new StreamReader(client.GetStream());
+					while (!string.IsNullOrEmpty(reader.ReadLine())) {}
+					byte[] reply = Encoding.ASCII.GetBytes("HTTP/1.1 200 OK\r\nContent-Length: " + answer.Length
+						+ "\r\nConnection: close\r\nProxy-Connection: close\r\n\r\n" + answer);
+					client.GetStream().Write(reply, 0, reply.Length);
+				}
+			listener.Stop();
+		}) { IsBackground = true }.Start();
 	}
 
 	static string Title(DateTime date)
@@ -50,6 +74,7 @@ public class JobTests
 	{
 		GC.Collect();
 		GC.WaitForPendingFinalizers();
+		WebRequest.DefaultWebProxy = new WebProxy("127.0.0.1", site.Port);
 		RegistryKey key = Registry.CurrentUser.CreateSubKey("Control Panel\\Desktop");
 		key.SetValue("WallPaper", "orig.bmp");
 		key.SetValue("WallpaperStyle", style);
@@ -73,7 +98,7 @@ public class JobTests
 		using (Form1 form = Start())
 		{
 			Assert.True(File.Exists("actu.bmp"));
-			Assert.Equal(new[] { "actu.bmp", "2", "0" }, Desktop());
+			Assert.Equal(new[] { Actu, "2", "0" }, Desktop());
 			Assert.Equal(Title(DateTime.Today), Field<NotifyIcon>(form, "NotifyIcon").Text);
 		}
 	}
@@ -88,6 +113,13 @@ public class JobTests
 			Assert.StartsWith("The sky of " + DateTime.Today.ToString("yyyy-MM-dd") + ", in the colour #", Field<TextBox>(form, "textBox1").Text);
 			Assert.DoesNotContain("<", Field<TextBox>(form, "textBox1").Text);
 			Assert.NotNull(Field<PictureBox>(form, "pictureBox1").Image);
+			// A "<" that no ">" follows stays, and the text is not read forever.
+			string text = null;
+			Thread strip = new Thread(() => text = (string)typeof(CBackground).GetMethod("removeAnchor", BindingFlags.NonPublic | BindingFlags.Instance)
+				.Invoke(form.wallpaper, new object[] { "a <b>x</b> < c" })) { IsBackground = true };
+			strip.Start();
+			Assert.True(strip.Join(5000));
+			Assert.Equal("a x < c", text);
 		}
 	}
 
@@ -114,11 +146,11 @@ public class JobTests
 		using (Form1 form = Start("2", "1"))
 		{
 			Click(form, "Centre");
-			Assert.Equal(new[] { "actu.bmp", "0", "0" }, Desktop());
+			Assert.Equal(new[] { Actu, "0", "0" }, Desktop());
 			Click(form, "Repete");
-			Assert.Equal(new[] { "actu.bmp", "1", "1" }, Desktop());
+			Assert.Equal(new[] { Actu, "1", "1" }, Desktop());
 			Click(form, "Etire");
-			Assert.Equal(new[] { "actu.bmp", "2", "0" }, Desktop());
+			Assert.Equal(new[] { Actu, "2", "0" }, Desktop());
 			Click(form, "Ancien");
 			ContextMenuStrip menu = Field<ContextMenuStrip>(form, "contextMenu");
 			menu.Show(form, Point.Empty);
@@ -175,7 +207,7 @@ public class JobTests
 			click.Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
 			Assert.Equal("orig.bmp", Desktop()[0]);
 			click.Invoke(icon, new object[] { new MouseEventArgs(MouseButtons.Left, 1, 0, 0, 0) });
-			Assert.Equal(new[] { "actu.bmp", "2", "0" }, Desktop());
+			Assert.Equal(new[] { Actu, "2", "0" }, Desktop());
 			Assert.Equal(Title(DateTime.Today), icon.Text);
 		}
 	}
@@ -196,11 +228,16 @@ public class JobTests
 	}
 
 	[Fact]
-	public void UnreachablePageAndOutOfRangeStyleChangeNothing()
+	public void UnreachablePageOrPictureAndOutOfRangeStyleChangeNothing()
 	{
 		using (Form1 form = Build())
 		{
 			Assert.Equal("", form.wallpaper.GetImage(DateTime.Today.AddDays(1)));
+			// A page without its credit line, then a page whose picture is not one.
+			Serve("<IMG SRC=\"p.png\">\n- Lost\n");
+			Click(form, "Today");
+			Serve("<IMG SRC=\"p.png\">\n- Sky\nCredit: Me\n</center>\n<b> Explanation: </b>\nText\n\n<p> <center>", "not a picture");
+			Click(form, "Today");
 			Assert.Equal("Wallpaper de windows", form.wallpaper.titre);
 			Assert.Equal("Le bon vieux wallpaper de Windows", form.wallpaper.infos);
 			form.wallpaper.settings = 3;
