@@ -61,7 +61,7 @@ namespace GadgetIDJ
 			this.Minimize.TabIndex = 2;
 			this.Minimize.Text = "Réduire";
 			this.Minimize.UseVisualStyleBackColor = true;
-			this.Minimize.Click += new System.EventHandler(this.button2_Click);
+			this.Minimize.Click += new System.EventHandler(this.Minimize_Click);
 			// 
 			// NotifyIcon
 			// 

@@ -18,7 +18,7 @@ namespace GadgetIDJ
 			wallpaper = new CBackground(this.NotifyIcon);
 		}
 
-		private void button2_Click(object sender, EventArgs e)
+		private void Minimize_Click(object sender, EventArgs e)
 		{
 			WindowState = FormWindowState.Minimized;
 			ShowInTaskbar = false;
