@@ -163,12 +163,12 @@ namespace GadgetIDJ
 			icon.Text = "Retrieving URL...";
 			// yyMMdd gives six digits, two each for year, month and day.
 			string url = "http://antwrp.gsfc.nasa.gov/apod/ap" + date.ToString("yyMMdd") + ".html";
-			System.Net.HttpWebRequest net_img = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
+			System.Net.HttpWebRequest net_page = (System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
 			string lien = this._lien_actu;
 			string titre = this._titre_actu;
 			try
 			{
-				System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)net_img.GetResponse();
+				System.Net.HttpWebResponse response = (System.Net.HttpWebResponse)net_page.GetResponse();
 				if (response.StatusCode == System.Net.HttpStatusCode.OK)
 				{
 					System.IO.Stream stream = response.GetResponseStream();
@@ -243,12 +243,12 @@ namespace GadgetIDJ
 			string lien = this._lien_actu;
 			string titre = this._titre_actu;
 			string infos = this._infos_actu;
-			string sauv = GetImage(date_actu);
+			string url = GetImage(date_actu);
 			icon.Text = "Loading...";
-			if (sauv == "")
+			if (url == "")
 				return;
 			System.Net.HttpWebRequest net_img =
-				(System.Net.HttpWebRequest)System.Net.WebRequest.Create(sauv);
+				(System.Net.HttpWebRequest)System.Net.WebRequest.Create(url);
 			try
 			{
 				using (System.Net.HttpWebResponse response =
