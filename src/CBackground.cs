@@ -205,7 +205,7 @@ namespace GadgetIDJ
 					_type = true;
 				}
 			}
-			catch (Exception e)
+			catch (Exception)
 			{
 				// A network error or a marker missing from the page ends here; the path and title are
 				// put back and sauver then stops.
@@ -267,7 +267,7 @@ namespace GadgetIDJ
 					icon.Text = _titre_actu;
 				}
 			}
-			catch (Exception ex)
+			catch (Exception)
 			{
 				this._lien_actu = lien;
 				this._titre_actu = titre;
